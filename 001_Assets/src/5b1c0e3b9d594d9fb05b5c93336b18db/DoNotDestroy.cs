@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class DoNotDestroy : MonoBehaviour {
+
+	public void Awake () {
+		DontDestroyOnLoad(gameObject);
+	}
+}

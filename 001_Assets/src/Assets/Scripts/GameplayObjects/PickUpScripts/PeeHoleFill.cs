@@ -1,0 +1,93 @@
+using System;
+using UnityEngine;
+
+public class PeeHoleFill : MonoBehaviour
+{
+private int holeLeftToFill = 50;
+private string filled = String.Empty;
+private string filledFull = String.Empty;
+public Texture2D empty;
+public Texture2D full;
+public GameObject bug;
+public GameObject hole;
+
+public void Start()
+{
+filled = SaveName.hp(gameObject, "HoleLeftToFill");
+filledFull = SaveName.hp(gameObject, "HoleBeganFilled");
+if (PlayerPrefs.GetString(filledFull) == "HoleFilled") holeLeftToFill = PlayerPrefs.GetInt(filled);
+}
+
+public void Update()
+{
+if (holeLeftToFill <= 0)
+{
+hole.renderer.material.mainTexture = full;
+float yFinal = 0.4f;
+Vector3 yKey;
+yKey = hole.transform.localPosition;
+yKey.y = yFinal;
+hole.transform.localPosition = yKey;
+bug.SetActive(true);
+gameObject.SetActive(false);
+}
+else if (holeLeftToFill <= 10 && holeLeftToFill > 0)
+{
+hole.renderer.material.mainTexture = full;
+float yFinal = 0.3f;
+Vector3 yKey;
+yKey = hole.transform.localPosition;
+yKey.y = yFinal;
+hole.transform.localPosition = yKey;
+}
+else if (holeLeftToFill <= 20 && holeLeftToFill > 10)
+{
+hole.renderer.material.mainTexture = full;
+float yFinal = 0.2f;
+Vector3 yKey;
+yKey = hole.transform.localPosition;
+yKey.y = yFinal;
+hole.transform.localPosition = yKey;
+}
+else if (holeLeftToFill <= 30 && holeLeftToFill > 20)
+{
+hole.renderer.material.mainTexture = full;
+float yFinal = 0.1f;
+Vector3 yKey;
+yKey = hole.transform.localPosition;
+yKey.y = yFinal;
+hole.transform.localPosition = yKey;
+}
+else if (holeLeftToFill <= 40 && holeLeftToFill > 30)
+{
+hole.renderer.material.mainTexture = full;
+float yFinal = 0.05f;
+Vector3 yKey;
+yKey = hole.transform.localPosition;
+yKey.y = yFinal;
+hole.transform.localPosition = yKey;
+}
+else if (holeLeftToFill <= 45 && holeLeftToFill > 40)
+{
+hole.renderer.material.mainTexture = empty;
+int yFinal = 0;
+Vector3 yKey;
+yKey = hole.transform.localPosition;
+yKey.y = yFinal;
+hole.transform.localPosition = yKey;
+}
+}
+
+public void OnTriggerEnter(Collider collision)
+{
+if(collision.gameObject.name == "Piss(Clone)")
+{
+if(holeLeftToFill > 0)
+{
+holeLeftToFill = holeLeftToFill - 1;
+PlayerPrefs.SetInt(filled, holeLeftToFill);
+PlayerPrefs.SetString(filledFull, "HoleFilled");
+}
+}
+}
+}

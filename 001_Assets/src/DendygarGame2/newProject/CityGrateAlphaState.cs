@@ -1,0 +1,10 @@
+using UnityEngine; 
+
+[System.Serializable]
+public class CityGrateAlphaState : MonoBehaviour 
+{ 
+	public void Start () 
+	{ 
+		if (PlayerPrefs.GetString("CityGrateAlphaOpen", "False") == "False") gameObject.SetActive(false); 
+	} 
+}

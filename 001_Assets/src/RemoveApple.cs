@@ -1,0 +1,56 @@
+using UnityEngine;
+
+public class RemoveApple : MonoBehaviour {
+
+public GameObject plot;
+
+int range;
+
+GameObject player;
+
+string saveplot = "";
+
+public AudioClip useClip;
+GameObject manager;	
+	
+	void Start()
+	{
+
+	manager = GameObject.Find("Manager(Clone)");
+	player = GameObject.Find("First Person Controller(Clone)");
+	saveplot = SaveName.hp(gameObject, "foodGrown");
+
+		if(PlayerPrefs.GetString(saveplot) != "GrownApple")
+		{
+			gameObject.SetActive(false);
+		}
+	}
+
+	void OnEnable()
+	{
+		PlayerPrefs.SetString(saveplot, "GrownApple");
+	}
+
+	void OnMouseDown()
+	{
+		//calculate distance between two positions
+		float distance = Vector3.Distance(gameObject.transform.position, player.transform.position);
+		
+		//you can only interact withing a certain distance
+		if(distance <= 6)
+		{
+			manager.audio.PlayOneShot(useClip);
+			range = Random.Range(1, 3);
+			PlayerStates.seeds += range;
+			PlayerStates.hunger += 10;
+			PlayerStates.piss += 10;
+			plot.SetActive(true);
+			ActionBox.dialogue = "> You got "+range+ " [[SEEDS]]!";
+			PlayerPrefs.DeleteKey(saveplot);
+			gameObject.SetActive(false);
+			PlayerPrefs.SetInt("Seeds", PlayerStates.seeds);
+			PlayerPrefs.SetInt("savedHunger", PlayerStates.hunger);
+			PlayerPrefs.SetInt("savedPiss", PlayerStates.piss);
+		}
+	}		
+}

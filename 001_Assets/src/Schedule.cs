@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Schedule : MonoBehaviour {
+
+static public int day = 1;	
+
+}

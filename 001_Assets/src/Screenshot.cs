@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Screenshot : MonoBehaviour {
+	
+static public int imageNumber = 1;
+
+	void Update () {
+	
+		if( Input.GetKey("0") )
+		{
+			Application.CaptureScreenshot("Screenshot" + imageNumber + ".png");
+			imageNumber++;
+		}	
+	}
+}
