@@ -419,3 +419,5 @@ public class FinalBattle : MonoBehaviour{
 	}
 	public virtual void Main(){}
 }
+
+public enum AudioFadeFinal { In, Out }

@@ -49,6 +49,8 @@ public class Dialogue : MonoBehaviour {
 				PlayerPrefs.SetInt("GlitchCount", PlayerStates.glitchCount);
 			} else if (glitchingMoment >= 96 && PlayerStates.glitchCount >= 6 && PlayerStates.worldGlitched == "False" && PlayerStates.worldDebugged == "False" && glitch) {
 				TextBox.dialogue = "> (ERROR) SAYS: \"SAVE FILE CORRUPT SORRY BAD WRITE START NEW GAIN WATCH OUT\"";
+				PlayerStates.worldGlitched = "True";
+				PlayerPrefs.SetString("WorldGlitched", "True");
 				Destroy(gameObject);
 				Instantiate(glitch, gameObject.transform.position, gameObject.transform.rotation);
 				PlayerStates.glitchCount++;

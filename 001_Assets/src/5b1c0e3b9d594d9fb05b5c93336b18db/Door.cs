@@ -81,3 +81,5 @@ public IEnumerator FadeAudio (float timer, AudioFadeDoor fadeType) {
 	
       	}
 }
+
+public enum AudioFadeDoor { In, Out }

@@ -42,3 +42,5 @@ public class EpilogueFinalDoor : MonoBehaviour {
 		}
 	}
 }
+
+public enum AudioFadeFinalDoor { In, Out }

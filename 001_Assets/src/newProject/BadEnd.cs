@@ -58,3 +58,5 @@ public class BadEnd : MonoBehaviour
 		 }
 	}
 }
+
+public enum AudioFadeBad { In, Out }

@@ -53,3 +53,5 @@ public class GoodEnd : MonoBehaviour
     }
     
 }
+
+public enum AudioFadeGood { In, Out }

@@ -138,6 +138,8 @@ public class PissNeighborDialogue : MonoBehaviour
 			//ERROR DIALOGUE
 
 			TextBox.dialogue = "> (ERROR) SAYS: \"SAVE FILE CORRUPT SORRY BAD WRITE START NEW GAIN WATCH OUT\"";
+			PlayerStates.worldGlitched = "True";
+			PlayerPrefs.SetString("WorldGlitched", "True");
 
 			Destroy(this.gameObject);
 			Instantiate(glitch, this.gameObject.transform.position, this.gameObject.transform.rotation);

@@ -36,3 +36,5 @@ yield return null;
 }
 }
 }
+
+public enum AudioFadeMoon { In, Out }
