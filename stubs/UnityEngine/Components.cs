@@ -178,8 +178,6 @@ namespace UnityEngine
 		public bool isPlaying { get { Advance(); return current != null; } }
 		internal AnimationState playing { get { Advance(); return current; } }
 
-		public bool Play() { return clip != null && Play(clip.name); }
-
 		public bool Play(string animation)
 		{
 			AnimationState s = this[animation];
@@ -239,10 +237,9 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public bool isKinematic;
-		public float mass = 1;
 
-		// A force for one physics step of 0.02 s.
-		public void AddForce(Vector3 force) { if (!isKinematic) velocity += force * (0.02f / mass); }
+		// A force on a body of mass 1 for one physics step of 0.02 s.
+		public void AddForce(Vector3 force) { if (!isKinematic) velocity += force * 0.02f; }
 	}
 
 	public class Collision
