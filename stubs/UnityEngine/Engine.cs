@@ -99,11 +99,12 @@ namespace UnityEngine
 			for (bool any = true; any; )
 			{
 				any = false;
-				foreach (MonoBehaviour b in Behaviours().Where(b => !b.started && b.enabled))
-				{
-					any = b.started = true;
-					Call(b, "Start", null);
-				}
+				foreach (MonoBehaviour b in Behaviours())
+					if (!b.started && b.enabled && !b.destroyed && b.gameObject.live)
+					{
+						any = b.started = true;
+						Call(b, "Start", null);
+					}
 			}
 			Send("Update");
 			foreach (Invocation i in invokes.ToArray())
