@@ -26,6 +26,14 @@ public class TalkDoorsAndWorldTests
 		return said.ToArray();
 	}
 
+	static Door Bed()
+	{
+		var bed = Game.Add<Door>("Bed", 0, 1);
+		bed.gameObject.AddComponent<AudioSource>();
+		bed.levelName = "House";
+		return bed;
+	}
+
 	[Fact]
 	public void C13_Talk_LinesHatTipsGlitchErrorsAndTheOtherTalkers()
 	{
@@ -127,9 +135,7 @@ public class TalkDoorsAndWorldTests
 		Assert.Equal(90, Game.player.transform.eulerAngles.y, 2);
 		Assert.InRange(door.audio.volume, 0, 0.05f);
 
-		var bed = Game.Add<Door>("Bed", 0, 1);
-		bed.gameObject.AddComponent<AudioSource>();
-		bed.levelName = "House";
+		var bed = Bed();
 		var leyak = Game.Add<LeyakDoor>("Leyak Door", 2);
 		leyak.gameObject.AddComponent<AudioSource>();
 		Engine.Frame();
@@ -189,9 +195,7 @@ public class TalkDoorsAndWorldTests
 	{
 		Game.Play("House");
 		PlayerStates.hunger = 25;
-		var bed = Game.Add<Door>("Bed", 0, 1);
-		bed.gameObject.AddComponent<AudioSource>();
-		bed.levelName = "House";
+		var bed = Bed();
 		Engine.Frame();
 		Game.Click(bed);
 		Engine.Run(1.05f);
@@ -203,9 +207,7 @@ public class TalkDoorsAndWorldTests
 
 		Schedule.day = 49;
 		Game.player.transform.position = new Vector3(0, 1, 0);
-		bed = Game.Add<Door>("Bed", 0, 1);
-		bed.gameObject.AddComponent<AudioSource>();
-		bed.levelName = "House";
+		bed = Bed();
 		Engine.Frame();
 		Game.Click(bed);
 		Engine.Run(1.05f);
