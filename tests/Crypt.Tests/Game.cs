@@ -91,6 +91,4 @@ static class Game
 			else Engine.Collide(target.gameObject, other);
 		UnityEngine.Object.Destroy(other);
 	}
-
-	public static string Screen() { return Engine.Text(); }
 }

@@ -62,7 +62,7 @@ public class GardenPickupAndPissTests
 		Engine.Click(plot);
 		Assert.True(GameObject.Find("plantSelectionMenu").transform.Find("Text").gameObject.activeSelf);
 		Engine.Frame();
-		Assert.Contains("(1) PLANT [SEED]\n(2) PLANT [MEAT]", Game.Screen());
+		Assert.Contains("(1) PLANT [SEED]\n(2) PLANT [MEAT]", Engine.Text());
 		Game.Press("1");
 		Assert.Equal("> YOU DON'T HAVE ANY [SEEDS]", TextBox.dialogue);
 		PlayerStates.meats = 1;

@@ -36,7 +36,7 @@ public class MenuAndShopTests
 		Engine.Frame();
 		Game.ToMenu();
 		Game.ResetStatics();
-		Assert.Contains("Continue", Game.Screen());
+		Assert.Contains("Continue", Engine.Text());
 		Engine.ClickButton("Continue");
 		Engine.Frame();
 		Engine.Frame();
@@ -83,13 +83,13 @@ public class MenuAndShopTests
 		buttons.gameObject.AddComponent<GUITexture>();
 		Object.DontDestroyOnLoad(buttons);
 		Engine.Frame();
-		string screen = Game.Screen();
+		string screen = Engine.Text();
 		foreach (string shown in new[] { "> HELLO", "> GOT IT", "GOLD: 7\nSEEDS: 0\nMEATS: 0\nCRUMBS: 0\nBONES: 0\nDAY: 1", "House", "30 / 100" })
 			Assert.Contains(shown, screen);
 		Assert.False(buttons.guiTexture.enabled);
 		Game.Reload("The Final Showdown");
-		Assert.Contains("STATUS: OPERATIONAL\n\nENERGY: OPTIMAL", Game.Screen());
-		Assert.DoesNotContain("GOLD: 7", Game.Screen());
+		Assert.Contains("STATUS: OPERATIONAL\n\nENERGY: OPTIMAL", Engine.Text());
+		Assert.DoesNotContain("GOLD: 7", Engine.Text());
 		Assert.True(buttons.guiTexture.enabled);
 	}
 
@@ -132,7 +132,7 @@ public class MenuAndShopTests
 		view.GetComponent<Fade>().explosionTexture = new Texture2D(1, 1) { name = "explosion" };
 		Fade.redFade = true;
 		Engine.Frame();
-		Assert.Contains("explosion", Game.Screen());
+		Assert.Contains("explosion", Engine.Text());
 
 		Engine.Hold("0");
 		Engine.Frame();
@@ -160,7 +160,7 @@ public class MenuAndShopTests
 		Assert.False(CharacterMotor.canControl);
 		Assert.Equal("> (CASHIER FOOL) SAYS: \"WELCOME TO MART DONALD'S! WHAT WOULD YOU LIKE TODAY?\"\n", TextBox.dialogue);
 		Engine.Frame();
-		Assert.Contains("(1) MINIBURG\nFOR: 5 [GOLD]", Game.Screen());
+		Assert.Contains("(1) MINIBURG\nFOR: 5 [GOLD]", Engine.Text());
 		Game.Press("1");
 		Assert.Equal(new[] { 15, 115, 10, 1, 25 }, new[] { PlayerStates.gold, PlayerStates.hunger, PlayerStates.piss, PlayerStates.crumbs, PlayerStates.mdPoints });
 		Assert.Equal(15, PlayerPrefs.GetInt("Gold"));

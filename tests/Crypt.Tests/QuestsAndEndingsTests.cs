@@ -338,7 +338,7 @@ public class QuestsAndEndingsTests
 		Assert.Equal("GoodEnd", Application.loadedLevelName);
 		Assert.Null(GameObject.Find("First Person Controller(Clone)"));
 		Engine.Frame();
-		Assert.EndsWith("GOOD END. START NEW GAME.\nPRESS (Z) TO RETURN TO MENU.", Game.Screen());
+		Assert.EndsWith("GOOD END. START NEW GAME.\nPRESS (Z) TO RETURN TO MENU.", Engine.Text());
 		PlayerPrefs.SetInt("Gold", 5);
 		Screen.lockCursor = true;
 		Game.Press("z");
@@ -347,7 +347,7 @@ public class QuestsAndEndingsTests
 		Assert.Equal(0, PlayerPrefs.GetInt("Gold"));
 		Assert.False(Screen.lockCursor);
 		Game.Reload("BadEnd");
-		Assert.EndsWith("BAD END. START NEW GAME.\nPRESS (Z) TO RETURN TO MENU.", Game.Screen());
+		Assert.EndsWith("BAD END. START NEW GAME.\nPRESS (Z) TO RETURN TO MENU.", Engine.Text());
 		Game.Press("z");
 		Engine.Run(1.05f);
 		Assert.Equal("Menu", Application.loadedLevelName);

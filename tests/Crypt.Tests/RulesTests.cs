@@ -69,14 +69,14 @@ public class RulesTests
 		PlayerStates.piss = 130;
 		Engine.Frame();
 		Assert.Equal(new[] { 100, 100 }, new[] { PlayerStates.gold, PlayerStates.piss });
-		Assert.Contains("100 / 100", Game.Screen());
+		Assert.Contains("100 / 100", Engine.Text());
 		PlayerStates.wallet = 2;
 		PlayerStates.pissUpgrades = 3;
 		PlayerStates.gold = 250;
 		PlayerStates.piss = 130;
 		Engine.Frame();
 		Assert.Equal(new[] { 200, 130 }, new[] { PlayerStates.gold, PlayerStates.piss });
-		Assert.Contains("130 / 300", Game.Screen());
+		Assert.Contains("130 / 300", Engine.Text());
 	}
 
 	[Fact]
