@@ -86,10 +86,21 @@ public class GardenPickupAndPissTests
 		Engine.Click(apple);
 		Assert.InRange(PlayerStates.seeds, 1, 2);
 		Assert.True(plot.activeSelf);
+
+		// A plot left without planting does not take the next planting on another plot.
+		var plotB = Game.Add<GardenPlot>("Garden Plot B", 3);
+		plotB.gameObject.AddComponent<AudioSource>();
+		plotB.appleRoot = Game.Add<RemoveApple>("Apple Tree B", 3).gameObject;
+		Engine.Frame();
+		Plant("5");
+		Engine.Click(plotB.gameObject);
+		Game.Press("1");
+		Assert.True(plotB.appleRoot.activeSelf);
+		Assert.False(apple.activeSelf);
 	}
 
 	[Fact]
-	public void Gardening_BreadGrowsOnTheFourthDayCorpseOnTheFifth_PissedCorpseBecomesBart()
+	public void Gardening_BreadGrowsOnTheFourthDayCorpseOnTheFifth_PissedCorpseBecomesBartOnce()
 	{
 		Game.Play("Garden", Garden);
 		PlayerStates.crumbs = 1;
@@ -123,6 +134,11 @@ public class GardenPickupAndPissTests
 		Engine.Click(bart);
 		Assert.InRange(PlayerStates.bones, bones + 3, bones + 4);
 		Assert.True(plot.activeSelf);
+		Engine.Frame();
+		Plant("4");
+		Days(5);
+		Assert.True(corpseFull.activeSelf);
+		Assert.False(bart.activeSelf);
 	}
 
 	[Fact]

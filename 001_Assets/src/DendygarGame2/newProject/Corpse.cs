@@ -55,6 +55,7 @@ public class Corpse : MonoBehaviour
 			pissNeeded = 25;
 			PlayerPrefs.DeleteKey(savepiss);
 			PlayerPrefs.DeleteKey(savefilled);
+			PlayerPrefs.DeleteKey(saveform);
 			ActionBox.dialogue = "> CHECK YOUR GARDEN! NEW FOOD APPEARS.";
 			gameObject.SetActive(false);
 			PlayerPrefs.DeleteKey(saveday);

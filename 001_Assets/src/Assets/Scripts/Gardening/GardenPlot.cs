@@ -4,7 +4,7 @@ public class GardenPlot : MonoBehaviour
 {
 	string saveplot = "";
     GameObject selectionMenu;
-	GameObject selectedPlot;
+	static GameObject selectedPlot;
 	GameObject player;
 	
 	public GameObject appleRoot;
