@@ -171,10 +171,10 @@ namespace UnityEngine
 		}
 
 		// A message found by reflection, public or not; a method without parameters takes a message sent with a value.
-		internal static void Call(MonoBehaviour b, string message, object value)
+		internal static void Call(MonoBehaviour b, string message, object value, bool sent = false)
 		{
 			MethodInfo m = Method(b.GetType(), message);
-			if (m == null || b.destroyed) return;
+			if (m == null || b.destroyed && !sent) return;
 			object result = m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { value });
 			if (result is IEnumerator) StartCoroutine(b, (IEnumerator)result);
 		}

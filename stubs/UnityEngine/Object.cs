@@ -99,7 +99,8 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value = null)
 		{
 			if (!live) return;
-			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray()) Engine.Call(b, methodName, value);
+			// As in Unity, Destroy waits for the frame's end: every behaviour here now hears the message.
+			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray()) Engine.Call(b, methodName, value, true);
 		}
 
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }

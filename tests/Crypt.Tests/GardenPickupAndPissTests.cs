@@ -176,8 +176,10 @@ public class GardenPickupAndPissTests
 		Assert.False(bug || relic || tear || upgrade || skull || chest.activeSelf);
 		Assert.True(temple.activeSelf && gate.activeSelf);
 
+		// Paired with PickUp, before and after it: every script on the object hears the click that destroys it.
 		var bars = Game.Add<GoldBars>("Gold Bars", 4);
-		var crumbs = Game.Add<PissDropBread>("Dropped Bread", 5);
+		bars.gameObject.AddComponent<PickUp>();
+		var crumbs = Game.Add<PickUp>("Dropped Bread", 5).gameObject.AddComponent<PissDropBread>();
 		var wallet = Game.Add<PersonalSpotWallet>("Wallet Stand", 0, 5);
 		wallet.wallet = Host.Make("Wallet", 0, 1, 6);
 		var laterChest = Game.Add<EpilogueChest>("Chest", -4);
@@ -194,6 +196,9 @@ public class GardenPickupAndPissTests
 		Game.Click(wallet);
 		Assert.Equal(new[] { 6, 2, 120, 20, 2 }, new[] { PlayerStates.gold, PlayerStates.crumbs, PlayerStates.hunger, PlayerStates.piss, PlayerStates.wallet });
 		Assert.False(bars || crumbs || wallet.wallet);
+		var back = new[] { Game.Add<PickUp>("Gold Bars", 4), Game.Add<PickUp>("Dropped Bread", 5) };
+		Engine.Frame();
+		Assert.False(back[0] || back[1]);
 		stump.gameObject.SetActive(true);
 		Schedule.day += 2;
 		Engine.Frame();
