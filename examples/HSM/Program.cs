@@ -23,7 +23,7 @@ static class Program
 		for (float t = 0; t < 60 && Application.loadedLevelName == "Scene"; t += 0.02f)
 		{
 			Engine.Frame();
-			foreach (GameObject girl in Scene.girls.Where(g => g && Flat(g.transform.position - Scene.murderer.transform.position) < 1))
+			foreach (GameObject girl in Scene.girls.Where(g => g && Vector3.Distance(g.transform.position, Scene.murderer.transform.position) < 1))
 			{
 				Engine.Trigger(Scene.murderer, girl);
 				Console.WriteLine("* " + girl.name + " is murdered (" + Scene.murderer.GetComponent<AudioSource>().oneShots.Last().name + ")");
@@ -35,8 +35,6 @@ static class Program
 		while (!Engine.quit) Click();
 		Console.WriteLine("* the game quits");
 	}
-
-	static float Flat(Vector3 v) { return new Vector3(v.x, 0, v.z).magnitude; }
 
 	static void Click()
 	{

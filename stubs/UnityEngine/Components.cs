@@ -224,7 +224,8 @@ namespace UnityEngine
 
 	public class CharacterController : Collider
 	{
-		public void Move(Vector3 motion) { transform.position += motion; }
+		// The ground holds the character, as it does for SimpleMove.
+		public void Move(Vector3 motion) { transform.position += new Vector3(motion.x, 0, motion.z); }
 
 		public bool SimpleMove(Vector3 speed)
 		{

@@ -103,11 +103,15 @@ public class HsmTests
 		Assert.Equal(0.3f, girl.myPlayerAnim["Stand"].speed);
 		Assert.Equal(2, girl.transform.eulerAngles.y, 2);
 		Assert.Equal(270, billboard.transform.eulerAngles.y, 1);
+		Engine.SetAxis("Vertical", 1);
+		Engine.Run(3);
 		Engine.SetAxis("Horizontal", 0);
-		girl.enabled = false;
+		Engine.Frame();
+		Assert.Equal(0, girl.transform.position.y);
+		Engine.SetAxis("Vertical", 0);
 		Transform view = Scene.intro.myCam1.transform;
 		Engine.Run(5);
-		Assert.Equal(girl.transform.position.y + 5, view.position.y, 1);
+		Assert.Equal(5, view.position.y, 1);
 		Assert.Equal(10, Vector3.Distance(new Vector3(view.position.x, 0, view.position.z), new Vector3(girl.transform.position.x, 0, girl.transform.position.z)), 1);
 		Assert.Equal(girl.transform.eulerAngles.y, Heading(view.position, girl.transform.position), 0);
 	}
