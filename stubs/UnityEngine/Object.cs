@@ -99,7 +99,7 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value = null)
 		{
 			if (!live) return;
-			// As in Unity, Destroy waits for the frame's end: every behaviour here now hears the message.
+			// As in Unity, where Destroy waits for the frame's end, every behaviour the object has now hears the message.
 			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray()) Engine.Call(b, methodName, value, true);
 		}
 

@@ -111,7 +111,7 @@ public class HsmTests
 		Engine.SetAxis("Vertical", 0);
 		Transform view = Scene.intro.myCam1.transform;
 		Engine.Run(5);
-		Assert.Equal(5, view.position.y, 1);
+		Assert.Equal(girl.transform.position.y + 5, view.position.y, 1);
 		Assert.Equal(10, Vector3.Distance(new Vector3(view.position.x, 0, view.position.z), new Vector3(girl.transform.position.x, 0, girl.transform.position.z)), 1);
 		Assert.Equal(girl.transform.eulerAngles.y, Heading(view.position, girl.transform.position), 0);
 	}
