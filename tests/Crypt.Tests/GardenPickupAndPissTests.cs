@@ -269,9 +269,11 @@ public class GardenPickupAndPissTests
 		Game.Hit(glitch, "Piss(Clone)", 1);
 		Assert.Equal("> (BIG GLITCH) SAYS: \"ACK! DON'T DO THAT! HAVE YOU NO DECENCY? UGH!\"", TextBox.dialogue);
 		var thrown = Game.Add<DestroyOnCollision>("Thrown Skull", 3);
+		thrown.transform.rotation = Quaternion.Euler(0, 90, 0);
 		thrown.gameObject.AddComponent<PissRotPosRandom>();
 		Engine.Frame();
 		Assert.InRange(thrown.transform.position.x, 2.975f, 3.025f);
+		Assert.InRange(thrown.transform.eulerAngles.y, 89.97f, 90.03f);
 		Game.Hit(thrown, "Piss(Clone)", 1);
 		Assert.True(thrown);
 		Game.Hit(thrown, "Wall", 1);

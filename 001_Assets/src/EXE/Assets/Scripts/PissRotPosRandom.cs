@@ -9,7 +9,7 @@ public class PissRotPosRandom : MonoBehaviour
 	{
 		//Get start pos & rotation of object
 		Vector3 ogPos = gameObject.transform.position;
-		Quaternion ogRot = gameObject.transform.rotation;
+		Vector3 ogRot = gameObject.transform.eulerAngles;
 		
 		//Set the new values
 		Vector3 thePos = new Vector3(Random.Range(ogPos.x - 0.025f, ogPos.x + 0.025f), Random.Range(ogPos.y - 0.025f, ogPos.y + 0.025f), Random.Range(ogPos.z - 0.025f, ogPos.z + 0.025f));
