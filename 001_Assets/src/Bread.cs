@@ -12,8 +12,8 @@ public class Bread : MonoBehaviour
 	
 	public void Start ()
 	{
-		saveday = SaveName.hp(gameObject, "dayPlanted");
-		saveplot = SaveName.hp(gameObject, "foodPlanted");
+		saveday = SaveName.Key(gameObject, "dayPlanted");
+		saveplot = SaveName.Key(gameObject, "foodPlanted");
 		
 		if(PlayerPrefs.GetString(saveplot) != "Bread"){
 			gameObject.SetActive(false);

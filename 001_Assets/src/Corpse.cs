@@ -19,11 +19,11 @@ public class Corpse : MonoBehaviour
 	
 	public void Start ()
 	{
-		saveday = SaveName.hp(gameObject, "dayPlanted");
-		saveplot = SaveName.hp(gameObject, "foodPlanted");
-		saveform = SaveName.hp(gameObject, "corpseForm");
-		savepiss = SaveName.hp(gameObject, "savePissCorpse");
-		savefilled = SaveName.hp(gameObject, "corpseFilled");
+		saveday = SaveName.Key(gameObject, "dayPlanted");
+		saveplot = SaveName.Key(gameObject, "foodPlanted");
+		saveform = SaveName.Key(gameObject, "corpseForm");
+		savepiss = SaveName.Key(gameObject, "savePissCorpse");
+		savefilled = SaveName.Key(gameObject, "corpseFilled");
 		
 		if(PlayerPrefs.GetString(saveplot) != "Corpse"){
 			gameObject.SetActive(false);

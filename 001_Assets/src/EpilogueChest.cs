@@ -13,7 +13,7 @@ public class EpilogueChest : MonoBehaviour {
 	{
 		manager = GameObject.Find("Manager(Clone)");
 		player = GameObject.Find("First Person Controller(Clone)");
-		saveused = SaveName.hp(gameObject, "itemUsed");
+		saveused = SaveName.Key(gameObject, "itemUsed");
 		if (PlayerPrefs.GetString(saveused) == "Used") gameObject.SetActive(false);
 	}
 		

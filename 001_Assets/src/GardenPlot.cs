@@ -25,7 +25,7 @@ public class GardenPlot : MonoBehaviour
 	// Use this for initialization.
 	public void Start ()
 	{
-		saveplot = SaveName.hp (gameObject, "Filled");
+		saveplot = SaveName.Key (gameObject, "Filled");
   		selectionMenu = GameObject.Find( "plantSelectionMenu" );
 		
 		if (PlayerPrefs.GetString (saveplot) == "Filled")

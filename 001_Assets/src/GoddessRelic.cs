@@ -14,7 +14,7 @@ public class GoddessRelic : MonoBehaviour
 		manager = GameObject.Find("Manager(Clone)");
 		player = GameObject.Find ("First Person Controller(Clone)");
 		
-		saveused = SaveName.hp (gameObject, "relicUsed");
+		saveused = SaveName.Key (gameObject, "relicUsed");
 		
 		if (PlayerPrefs.GetString (saveused) == "Used")
 		{

@@ -15,7 +15,7 @@ public class GoldBugCollect : MonoBehaviour
 		manager = GameObject.Find("Manager(Clone)");
 		player = GameObject.Find ("First Person Controller(Clone)");
 		
-		bugCollected = SaveName.hp (gameObject, "BugCollected");
+		bugCollected = SaveName.Key (gameObject, "BugCollected");
 		
 		if (PlayerPrefs.GetString (bugCollected) == "Collected")
 		{

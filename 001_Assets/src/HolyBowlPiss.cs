@@ -7,9 +7,9 @@ public class HolyBowlPiss
 	public	static	int	curDay;
 	
 	void Start () {
-		filled = SaveName.hp(gameObject, "HoleLeftToFill");
-		filledFull = SaveName.hp(gameObject, "HoleBeganFilled");
-		filledDay = SaveName.hp(gameObject, "DayFilled");
+		filled = SaveName.Key(gameObject, "HoleLeftToFill");
+		filledFull = SaveName.Key(gameObject, "HoleBeganFilled");
+		filledDay = SaveName.Key(gameObject, "DayFilled");
 		curDay = UnityEngine.PlayerPrefs.GetInt(filledDay);
 		if (UnityEngine.PlayerPrefs.GetString(filledFull) == "HoleFilled")
 			holeLeftToFill = UnityEngine.PlayerPrefs.GetInt(filled);

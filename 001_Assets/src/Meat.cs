@@ -12,8 +12,8 @@ public class Meat : MonoBehaviour {
 	public static GameObject textBox;
 	
 	public virtual void  Start (){
-		saveday = SaveName.hp(gameObject, "dayPlanted");
-		saveplot = SaveName.hp(gameObject, "foodPlanted");
+		saveday = SaveName.Key(gameObject, "dayPlanted");
+		saveplot = SaveName.Key(gameObject, "foodPlanted");
 		textBox = GameObject.Find("dialogueBox");
 		if(PlayerPrefs.GetString(saveplot) != "Meat"){
 			gameObject.SetActive(false);

@@ -13,8 +13,8 @@ public GameObject hole;
 
 public void Start()
 {
-filled = SaveName.hp(gameObject, "HoleLeftToFill");
-filledFull = SaveName.hp(gameObject, "HoleBeganFilled");
+filled = SaveName.Key(gameObject, "HoleLeftToFill");
+filledFull = SaveName.Key(gameObject, "HoleBeganFilled");
 if (PlayerPrefs.GetString(filledFull) == "HoleFilled") holeLeftToFill = PlayerPrefs.GetInt(filled);
 }
 

@@ -18,7 +18,7 @@ public void Start()
 player = GameObject.Find("First Person Controller(Clone)");
 crosshairs = GameObject.Find("Crosshairs(Clone)");
 manager = GameObject.Find("Manager(Clone)");
-savename = SaveName.hp(gameObject, "pickup");
+savename = SaveName.Key(gameObject, "pickup");
 if(PlayerPrefs.GetInt(savename, 1) == 0){Destroy(gameObject);}
 }
 

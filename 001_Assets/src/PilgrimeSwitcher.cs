@@ -10,7 +10,7 @@ private string pilgrimeTurnedCyborg = String.Empty;
 
 public void Start()
 {
-pilgrimeTurnedCyborg = SaveName.hp(gameObject, "pilgrimeTurnedCyborg");
+pilgrimeTurnedCyborg = SaveName.Key(gameObject, "pilgrimeTurnedCyborg");
 if(PlayerPrefs.GetString(pilgrimeTurnedCyborg) =="True")
 pilgrimeTurnedCyborgState = true;
 }

@@ -20,7 +20,7 @@ public class PissManiacShrink : MonoBehaviour
 
         //Check if the pilgrime has been filled!
 
-        pilgrimeFilled = SaveName.hp(this.gameObject, "FillPilgrime");
+        pilgrimeFilled = SaveName.Key(this.gameObject, "FillPilgrime");
 
         if(PlayerPrefs.GetString(pilgrimeFilled, string.Empty) == "PilgrimeFilled")
         {

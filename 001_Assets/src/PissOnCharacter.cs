@@ -20,8 +20,8 @@ public class PissOnCharacter : MonoBehaviour
 	{
 		pissClip = Resources.Load("ow") as AudioClip;
 
-		pissedOnToday = SaveName.hp(this.gameObject, "characterPissedOn");
-		savePissedDay = SaveName.hp(this.gameObject, "dayPissedOn");
+		pissedOnToday = SaveName.Key(this.gameObject, "characterPissedOn");
+		savePissedDay = SaveName.Key(this.gameObject, "dayPissedOn");
 
 		if(PlayerPrefs.GetString(pissedOnToday) == "True")
 		{

@@ -18,7 +18,7 @@ public class PissUpgrade : MonoBehaviour
         manager = GameObject.Find("Manager(Clone)");
         player = GameObject.Find("First Person Controller(Clone)");
 
-        saveused = SaveName.hp(gameObject, "upgradeUsed");
+        saveused = SaveName.Key(gameObject, "upgradeUsed");
 
         if(PlayerPrefs.GetString(saveused) == "Used")
             Destroy(this.gameObject);

@@ -18,7 +18,7 @@ GameObject manager;
 
 	manager = GameObject.Find("Manager(Clone)");
 	player = GameObject.Find("First Person Controller(Clone)");
-	saveplot = SaveName.hp(gameObject, "foodGrown");
+	saveplot = SaveName.Key(gameObject, "foodGrown");
 
 		if(PlayerPrefs.GetString(saveplot) != "GrownBread")
 		{

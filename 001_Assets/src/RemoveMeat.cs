@@ -16,7 +16,7 @@ GameObject manager;
 	void Start()
 	{
 	player = GameObject.Find("First Person Controller(Clone)");
-	saveplot = SaveName.hp(gameObject, "foodGrown");
+	saveplot = SaveName.Key(gameObject, "foodGrown");
 	manager = GameObject.Find("Manager(Clone)");
 		if(PlayerPrefs.GetString(saveplot) != "GrownMeat")
 		{

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class SaveName : MonoBehaviour {
-public static string hp(GameObject _object, string label)
+public static string Key(GameObject _object, string label)
 	{
 		
 		//Sets a label that makes it where an item can only be taken from once. The way this works is 

@@ -16,8 +16,8 @@ string saveused ="";
 	void Start()
 	{
 	//This label is saved to PlayerPrefs, and deleted after item respawns.
-	saveday = SaveName.hp(gameObject, "dayUsed");
-	saveused = SaveName.hp(gameObject, "itemUsed");
+	saveday = SaveName.Key(gameObject, "dayUsed");
+	saveused = SaveName.Key(gameObject, "itemUsed");
 	
 		//Keeps the stump deactivated until it is used.
 		if(PlayerPrefs.GetString(saveused) != "Used")

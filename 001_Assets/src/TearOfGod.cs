@@ -11,7 +11,7 @@ GameObject manager;
 	{
 	manager = GameObject.Find("Manager(Clone)");
 	player = GameObject.Find("First Person Controller(Clone)");	
-	saveused = SaveName.hp(gameObject, "Used");
+	saveused = SaveName.Key(gameObject, "Used");
 		if(PlayerPrefs.GetString(saveused) == "Used")
 		{
 			Destroy(this.gameObject);
