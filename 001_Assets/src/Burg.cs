@@ -31,7 +31,7 @@ public class Burg : MonoBehaviour
 			PlayerPrefs.SetInt("Crumbs", PlayerStates.crumbs);
 			PlayerPrefs.SetInt("Meats", PlayerStates.meats);
 			PlayerPrefs.SetInt("savedHunger", PlayerStates.hunger);
-			PlayerPrefs.SetInt("savedPiss", (int)PlayerStates.piss);
+			PlayerPrefs.SetInt("savedPiss", PlayerStates.piss);
 			Destroy(gameObject);
 		}
 	}

@@ -16,7 +16,6 @@ public class CartSpawn : MonoBehaviour
 	
 	public void SpawnCart () 
 	{
-		bool isTrue = true;
-		if (canSpawn == isTrue) Instantiate (dendyCart, gameObject.transform.position, gameObject.transform.rotation);
+		if (canSpawn == true) Instantiate (dendyCart, gameObject.transform.position, gameObject.transform.rotation);
 	}
 }

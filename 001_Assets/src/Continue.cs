@@ -49,7 +49,7 @@ public class Continue : MonoBehaviour
 					Instantiate(manager, manager.transform.position, manager.transform.rotation);
 					
 					PlayerStates.hunger = PlayerPrefs.GetInt("savedHunger", PlayerStates.hunger);
-					PlayerStates.piss = PlayerPrefs.GetInt("savedPiss", (int)PlayerStates.piss);
+					PlayerStates.piss = PlayerPrefs.GetInt("savedPiss", PlayerStates.piss);
 					PlayerStates.wallet = PlayerPrefs.GetInt("Wallets", PlayerStates.wallet);
 					PlayerStates.bugs = PlayerPrefs.GetInt("Bugs", PlayerStates.bugs);
 					PlayerStates.mdPoints = PlayerPrefs.GetInt("mdPoints", PlayerStates.mdPoints);

@@ -125,14 +125,11 @@ public class CuriosityShop : MonoBehaviour
 	}
 
 	void  OnMouseDown (){
-		bool activeCheck;
-		float interactDist;
-		activeCheck = true;
-		interactDist = Vector3.Distance(this.gameObject.transform.position, player.transform.position);
+		float interactDist = Vector3.Distance(this.gameObject.transform.position, player.transform.position);
 		if (interactDist <= 6)
 		{
 			// Show Image
-			if (selectionMenu.transform.Find("curiosityShopText").gameObject.activeSelf != activeCheck){
+			if (selectionMenu.transform.Find("curiosityShopText").gameObject.activeSelf != true){
 				TextBox.dialogue = "> (CURIOSITY SHOP GUY) SAYS: \"WELCOME TO MY SHOP! TAKE A LOOK AROUND!\"\n";
 				audio.Play();
 				selectionMenu.guiTexture.texture = backgroundTexture;

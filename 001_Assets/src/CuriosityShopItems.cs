@@ -9,15 +9,13 @@ public class CuriosityShopItems : MonoBehaviour
 
 	// Update is called once per frame
 	void  Update (){
-		bool activeCheck;
-		activeCheck = true;
-		if (CuriosityShop.hasCBug == activeCheck){
+		if (CuriosityShop.hasCBug == true){
 			Destroy(bug);
 		}
-		if (CuriosityShop.hasCPendant == activeCheck){
+		if (CuriosityShop.hasCPendant == true){
 			Destroy(pendant);
 		}
-		if (CuriosityShop.hasCWallet == activeCheck){
+		if (CuriosityShop.hasCWallet == true){
 			Destroy(wallet);
 		}
 

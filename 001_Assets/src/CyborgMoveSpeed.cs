@@ -5,8 +5,7 @@ public class CyborgMoveSpeed : MonoBehaviour
 {
 	// Update is called once per frame
 	void  Update (){
-		CharacterMotor controller;
-		controller = this.gameObject.GetComponent<CharacterMotor>();
+		CharacterMotor controller = this.gameObject.GetComponent<CharacterMotor>();
 
 		// Cyborg Speed
 		if (PlayerStates.isCyborg == "True"){

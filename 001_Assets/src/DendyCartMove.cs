@@ -9,24 +9,21 @@ public class DendyCartMove : MonoBehaviour
 
 	// Use this for initialization
 	void Start (){
-		int rotationEnd;
 		Quaternion rotation;
 		
 		// Northeast to Southwest
 		if (this.gameObject.transform.position.x < 0){
 			if (this.gameObject.transform.position.y < 32){
 				target = GameObject.Find("CartEnd1").transform;
-				rotationEnd = -135;
 				rotation = this.gameObject.transform.rotation;
-				rotation.y = rotationEnd;
+				rotation.y = -135;
 				this.gameObject.transform.rotation = rotation;
 
 			}
 			else if (this.gameObject.transform.position.y > 32){
 				target = GameObject.Find("CartEnd1Low").transform;
-				rotationEnd = -135;
 				rotation = this.gameObject.transform.rotation;
-				rotation.y = rotationEnd;
+				rotation.y = -135;
 				this.gameObject.transform.rotation = rotation;
 
 			}
@@ -36,17 +33,15 @@ public class DendyCartMove : MonoBehaviour
 		if (this.gameObject.transform.position.x > 0){
 			if (this.gameObject.transform.position.y < 32){
 				target = GameObject.Find("CartEnd2").transform;
-				rotationEnd = 135;
 				rotation = this.gameObject.transform.rotation;
-				rotation.y = rotationEnd;
+				rotation.y = 135;
 				this.gameObject.transform.rotation = rotation;
 
 			}
 			else if (this.gameObject.transform.position.y > 32){
 				target = GameObject.Find("CartEnd2Low").transform;
-				rotationEnd = 135;
 				rotation = this.gameObject.transform.rotation;
-				rotation.y = rotationEnd;
+				rotation.y = 135;
 				this.gameObject.transform.rotation = rotation;
 
 			}

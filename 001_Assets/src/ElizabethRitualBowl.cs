@@ -94,11 +94,10 @@ public class ElizabethRitualBowl : MonoBehaviour {
   
  	void OnMouseDown ()
 	{
-		var isOn = true;
 		var distance = Vector3.Distance(gameObject.transform.position, player.transform.position);
 		if (distance > 6) { return; }
 		if (PlayerPrefs.GetString("SummonedToday", "False") == "True") { return; }
-		if (selectionMenu.transform.Find("elizabethText").gameObject.activeSelf != isOn) TextBox.dialogue = "> (ELIZABETH OF THE WOODS) SAYS: \"CHOOSE AN OFFERING, MORTAL.\"";
+		if (selectionMenu.transform.Find("elizabethText").gameObject.activeSelf != true) TextBox.dialogue = "> (ELIZABETH OF THE WOODS) SAYS: \"CHOOSE AN OFFERING, MORTAL.\"";
 		selectionMenu.guiTexture.texture = backgroundTexture;
 		selectionMenu.transform.Find("elizabethText").gameObject.SetActive(true);
 		CharacterMotor.canControl = false;

@@ -113,11 +113,10 @@ public class FarmerMarket : MonoBehaviour
 
 	public virtual void OnMouseDown()
 {
-		bool temp = true;
 		var dist = Vector3.Distance (this.gameObject.transform.position, player.transform.position);
 		if (dist <= 6)
 		{
-			if(selectionMenu.transform.Find("farmerMarketText").gameObject.activeSelf != temp)
+			if(selectionMenu.transform.Find("farmerMarketText").gameObject.activeSelf != true)
 			{		
 				TextBox.dialogue = "> (FARMER SUZY) SAYS: \"I'LL BUY ANY EXTRA FARMING MATERIALS YA GOT, HUN!\"\n";
 				selectionMenu.guiTexture.texture = backgroundTexture;

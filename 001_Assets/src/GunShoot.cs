@@ -29,7 +29,7 @@ public class GunShoot : MonoBehaviour
                  audio.Play();
                  
                 PlayerStates.piss -= 1;
-                PlayerPrefs.SetInt("savedPiss", (int)PlayerStates.piss);
+                PlayerPrefs.SetInt("savedPiss", PlayerStates.piss);
             }
         }
     }

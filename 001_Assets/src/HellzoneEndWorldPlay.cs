@@ -6,8 +6,7 @@ public class HellzoneEndWorldPlay
 	bool animationPlayed;
 	
 	void Update() {
-		bool isTrue = true;
-		if (PlayerStates.tearOfGodCount == 3 && EndWorldStart.started == isTrue && !animationPlayed) {
+		if (PlayerStates.tearOfGodCount == 3 && EndWorldStart.started == true && !animationPlayed) {
 			if (animation)
 				animation.Play(endAnimation);
 			crystal.SetActive(true);

@@ -19,10 +19,9 @@ public class LeyakDoor
 	}
 	
 	System.Collections.IEnumerator  OnMouseDown () {
-		const bool isTrue = true;
 		player = UnityEngine.GameObject.Find("First Person Controller(Clone)").gameObject;
 		var playerDistance = UnityEngine.Vector3.Distance (player.transform.position, transform.position);
-		if (unlocked == isTrue && playerDistance <= 6) {
+		if (unlocked == true && playerDistance <= 6) {
 			if (PlayerStates.worldGlitched == "False") {
 				audio.pitch = 2.0f;
 				audio.Play();

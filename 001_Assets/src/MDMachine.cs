@@ -171,10 +171,9 @@ public class MDMachine : MonoBehaviour {
 	
 	//turn on the gui buttons when the machine is clicked
 	public virtual void  OnMouseDown (){
-		bool equipped = true;
 		float distance = Vector3.Distance(gameObject.transform.position, player.transform.position);
 		if(distance <= 6){
-			if(selectionMenu.transform.Find("mdPointsText").gameObject.activeSelf != equipped){
+			if(selectionMenu.transform.Find("mdPointsText").gameObject.activeSelf != true){
 				TextBox.dialogue = "> (MD-MACHINE) SAYS: \"WELCOME TO MD POINT TRADING MACHINE! TAKE A LOOK AT OUR PRIZES. YOU CURRENTLY HAVE " + PlayerStates.mdPoints + " MD POINTS!\"";
 			}
 			selectionMenu.guiTexture.texture = backgroundTexture;

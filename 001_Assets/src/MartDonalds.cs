@@ -39,7 +39,7 @@ public class MartDonalds : MonoBehaviour {
 			PlayerPrefs.SetInt("Gold", PlayerStates.gold);
 			PlayerPrefs.SetInt("mdPoints", PlayerStates.mdPoints);
 			PlayerPrefs.SetInt("savedHunger", PlayerStates.hunger);
-			PlayerPrefs.SetInt("savedPiss", (int)PlayerStates.piss);
+			PlayerPrefs.SetInt("savedPiss", PlayerStates.piss);
 		}
 		//Or, if you do not have the cashola.
 		else if(selectionMenu.transform.Find("martDonaldsText").gameObject.activeSelf && PlayerStates.gold < 5 && Input.GetKeyDown("1")){
@@ -71,7 +71,7 @@ public class MartDonalds : MonoBehaviour {
 			PlayerPrefs.SetInt("Gold", PlayerStates.gold);
 			PlayerPrefs.SetInt("mdPoints", PlayerStates.mdPoints);
 			PlayerPrefs.SetInt("savedHunger", PlayerStates.hunger);
-			PlayerPrefs.SetInt("savedPiss", (int)PlayerStates.piss);
+			PlayerPrefs.SetInt("savedPiss", PlayerStates.piss);
 		}
 		//Or, if you do not have the cashola.
 		else if(selectionMenu.transform.Find("martDonaldsText").gameObject.activeSelf && PlayerStates.gold < 8 && Input.GetKeyDown("2")){
@@ -103,7 +103,7 @@ public class MartDonalds : MonoBehaviour {
 			PlayerPrefs.SetInt("Gold", PlayerStates.gold);
 			PlayerPrefs.SetInt("mdPoints", PlayerStates.mdPoints);
 			PlayerPrefs.SetInt("savedHunger", PlayerStates.hunger);
-			PlayerPrefs.SetInt("savedPiss", (int)PlayerStates.piss);
+			PlayerPrefs.SetInt("savedPiss", PlayerStates.piss);
 		}
 		//Or, if you do not have the cashola.
 		else if(selectionMenu.transform.Find("martDonaldsText").gameObject.activeSelf && PlayerStates.gold < 10 && Input.GetKeyDown("3")){
@@ -127,7 +127,7 @@ public class MartDonalds : MonoBehaviour {
 			CharacterMotor.canControl = true;
 			PlayerPrefs.SetInt("Gold", PlayerStates.gold);
 			PlayerPrefs.SetInt("mdPoints", PlayerStates.mdPoints);
-			PlayerPrefs.SetInt("savedPiss", (int)PlayerStates.piss);
+			PlayerPrefs.SetInt("savedPiss", PlayerStates.piss);
 		}
 		//Or, if you do not have the cashola.
 		else if(selectionMenu.transform.Find("martDonaldsText").gameObject.activeSelf && PlayerStates.gold < 10 && Input.GetKeyDown("4")){
@@ -150,11 +150,10 @@ public class MartDonalds : MonoBehaviour {
 	
 	//turn on the gui buttons when the machine is clicked
 	public virtual void  OnMouseDown (){
-		bool equipped = true;
 		float distance = Vector3.Distance(gameObject.transform.position, player.transform.position);
 		if(distance <= 6){
 			audio.Play();
-			if(selectionMenu.transform.Find("martDonaldsText").gameObject.activeSelf != equipped){
+			if(selectionMenu.transform.Find("martDonaldsText").gameObject.activeSelf != true){
 				TextBox.dialogue = "> (CASHIER FOOL) SAYS: \"WELCOME TO MART DONALD'S! WHAT WOULD YOU LIKE TODAY?\"\n";
 			}
 			selectionMenu.guiTexture.texture = backgroundTexture;

@@ -15,8 +15,7 @@ player = GameObject.Find("First Person Controller(Clone)").gameObject;
 
 public void Update()
 {
-bool animationTrue = true;
-if (PlayerStates.tearOfGodCount == 3 && EndWorldStart.started == animationTrue && animationPlayed == false)
+if (PlayerStates.tearOfGodCount == 3 && EndWorldStart.started == true && animationPlayed == false)
 {
 animation.Play("Ascend");
 PlayerStates.worldEnded = "True";
@@ -24,7 +23,7 @@ PlayerPrefs.SetString("WorldEnded", "True");
 TextBox.dialogue = "> (GOD) SAYS: \"YOU HAVE USHERED IN A NEW ERA OF TERROR! THE OLD GOD WAKES- NOW! LOOK UP! LONG LIVE THE NEW FLESH.\"";
 animationPlayed = true;
 }
-else if (PlayerStates.tearOfGodCount == 3 && animation.isPlaying == false && animationPlayed == animationTrue)
+else if (PlayerStates.tearOfGodCount == 3 && animation.isPlaying == false && animationPlayed == true)
 {
 StartCoroutine(Ascend());
 }

@@ -23,58 +23,46 @@ public void Update()
 if (holeLeftToFill <= 0)
 {
 hole.renderer.material.mainTexture = full;
-float yFinal = 0.4f;
-Vector3 yKey;
-yKey = hole.transform.localPosition;
-yKey.y = yFinal;
-hole.transform.localPosition = yKey;
+Vector3 holePosition = hole.transform.localPosition;
+holePosition.y = 0.4f;
+hole.transform.localPosition = holePosition;
 bug.SetActive(true);
 gameObject.SetActive(false);
 }
 else if (holeLeftToFill <= 10 && holeLeftToFill > 0)
 {
 hole.renderer.material.mainTexture = full;
-float yFinal = 0.3f;
-Vector3 yKey;
-yKey = hole.transform.localPosition;
-yKey.y = yFinal;
-hole.transform.localPosition = yKey;
+Vector3 holePosition = hole.transform.localPosition;
+holePosition.y = 0.3f;
+hole.transform.localPosition = holePosition;
 }
 else if (holeLeftToFill <= 20 && holeLeftToFill > 10)
 {
 hole.renderer.material.mainTexture = full;
-float yFinal = 0.2f;
-Vector3 yKey;
-yKey = hole.transform.localPosition;
-yKey.y = yFinal;
-hole.transform.localPosition = yKey;
+Vector3 holePosition = hole.transform.localPosition;
+holePosition.y = 0.2f;
+hole.transform.localPosition = holePosition;
 }
 else if (holeLeftToFill <= 30 && holeLeftToFill > 20)
 {
 hole.renderer.material.mainTexture = full;
-float yFinal = 0.1f;
-Vector3 yKey;
-yKey = hole.transform.localPosition;
-yKey.y = yFinal;
-hole.transform.localPosition = yKey;
+Vector3 holePosition = hole.transform.localPosition;
+holePosition.y = 0.1f;
+hole.transform.localPosition = holePosition;
 }
 else if (holeLeftToFill <= 40 && holeLeftToFill > 30)
 {
 hole.renderer.material.mainTexture = full;
-float yFinal = 0.05f;
-Vector3 yKey;
-yKey = hole.transform.localPosition;
-yKey.y = yFinal;
-hole.transform.localPosition = yKey;
+Vector3 holePosition = hole.transform.localPosition;
+holePosition.y = 0.05f;
+hole.transform.localPosition = holePosition;
 }
 else if (holeLeftToFill <= 45 && holeLeftToFill > 40)
 {
 hole.renderer.material.mainTexture = empty;
-int yFinal = 0;
-Vector3 yKey;
-yKey = hole.transform.localPosition;
-yKey.y = yFinal;
-hole.transform.localPosition = yKey;
+Vector3 holePosition = hole.transform.localPosition;
+holePosition.y = 0;
+hole.transform.localPosition = holePosition;
 }
 }
 

@@ -17,8 +17,7 @@ pilgrimeTurnedCyborgState = true;
 
 public void Update()
 {
-bool trueB = true;
-if(pilgrimeTurnedCyborgState == trueB)
+if(pilgrimeTurnedCyborgState == true)
 {
 skeletalPilgrime.SetActive(false);
 cyborgPilgrime.SetActive(true);

@@ -24,9 +24,8 @@ doorClip = (AudioClip) Resources.Load("opendoor");
 
 public void Update() 
 {
-bool trueB = true;
 
-if (doorCanBeEntered == trueB)
+if (doorCanBeEntered == true)
 gameObject.tag = "Interactive";
 else
 gameObject.tag = "Inspectable";
@@ -53,10 +52,9 @@ transform.position = other.gameObject.transform.position;
 
 public IEnumerator OnMouseDown()
 {
-bool trueB = true;
 player = GameObject.Find("First Person Controller(Clone)").gameObject;
 float playerDistance = Vector3.Distance(player.transform.position, transform.position);
-if (doorCanBeEntered == trueB && playerDistance <= 6)
+if (doorCanBeEntered == true && playerDistance <= 6)
 {
 if(PlayerStates.worldGlitched == "False")
 {

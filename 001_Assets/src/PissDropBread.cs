@@ -25,7 +25,7 @@ PlayerStates.piss = PlayerStates.piss + 20;
 ActionBox.dialogue = "> You got 2 [[CRUMBS]]!";
 PlayerPrefs.SetInt("Crumbs", PlayerStates.crumbs);
 PlayerPrefs.SetInt("savedHunger", PlayerStates.hunger);
-PlayerPrefs.SetInt("savedPiss", (int)PlayerStates.piss);
+PlayerPrefs.SetInt("savedPiss", PlayerStates.piss);
 Destroy (gameObject);
 }
 }

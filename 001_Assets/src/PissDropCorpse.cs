@@ -25,7 +25,7 @@ PlayerStates.piss = PlayerStates.piss + 25;
 ActionBox.dialogue = "> You got 1 [[BONES]]!";
 PlayerPrefs.SetInt("Bones", PlayerStates.bones);
 PlayerPrefs.SetInt("savedHunger", PlayerStates.hunger);
-PlayerPrefs.SetInt("savedPiss", (int)PlayerStates.piss);
+PlayerPrefs.SetInt("savedPiss", PlayerStates.piss);
 Destroy (gameObject);
 }
 }

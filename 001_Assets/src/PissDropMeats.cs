@@ -25,7 +25,7 @@ PlayerStates.piss = PlayerStates.piss + 15;
 ActionBox.dialogue = "> You got 2 [[MEAT FLAKES]]!";
 PlayerPrefs.SetInt("Meats", PlayerStates.meats);
 PlayerPrefs.SetInt("savedHunger", PlayerStates.hunger);
-PlayerPrefs.SetInt("savedPiss", (int)PlayerStates.piss);
+PlayerPrefs.SetInt("savedPiss", PlayerStates.piss);
 Destroy (gameObject);
 }
 }

@@ -39,15 +39,13 @@ public class PissOnCharacter : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision other)
     {
-        bool canBeHit = true;
-
         if (other.gameObject.name == "Piss(Clone)")
         {
             //Check if there's an item to drop.
             if (pissItem)
             {
                 //Check if this NPC can drop an item.
-                if(canDropItem == canBeHit)
+                if(canDropItem == true)
                 {
                     int chance = UnityEngine.Random.Range(1, 100);
 
