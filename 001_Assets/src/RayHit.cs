@@ -82,21 +82,20 @@ public Texture2D translucentCrosshair;
 	
 	public GameObject FindPeeHole()
 	{
-		GameObject[] rummie = null;
-		rummie = GameObject.FindGameObjectsWithTag ("Hole");
+		GameObject[] holes = GameObject.FindGameObjectsWithTag ("Hole");
 		GameObject closest = null;
 		float distance = Mathf.Infinity;
 		Vector3 position = transform.position;
 		
 		
-		foreach(GameObject rum in rummie)
+		foreach(GameObject hole in holes)
 		{
-			Vector3 diff = rum.transform.position - position;
+			Vector3 diff = hole.transform.position - position;
 			float curDistance = diff.sqrMagnitude;
 			
 			if (curDistance < distance)
 			{
-				closest = rum;
+				closest = hole;
 				distance = curDistance;
 			}
 		}

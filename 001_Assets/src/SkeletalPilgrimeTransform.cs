@@ -39,8 +39,8 @@ public AudioClip machineSound;
 				if(PlayerStates.pilgrimesToConvert >= 2)
 				{
 				manager.audio.PlayOneShot(machineSound);
-				PilgrimeSwitcher pilgrimeSwitcher1 = (PilgrimeSwitcher) pilgrimeSwitcher.GetComponent(typeof (PilgrimeSwitcher));
-				pilgrimeSwitcher1.pilgrimeTurnedCyborgState = true;
+				PilgrimeSwitcher pilgrimeSwitcherScript = (PilgrimeSwitcher) pilgrimeSwitcher.GetComponent(typeof (PilgrimeSwitcher));
+				pilgrimeSwitcherScript.pilgrimeTurnedCyborgState = true;
 				PlayerStates.hasPorpHelmet = "False";
 				PlayerStates.pilgrimesToConvert = PlayerStates.pilgrimesToConvert - 1;
 				TextBox.dialogue = "> (P.O.R.P.) SAYS: \"YES- ASSIMILATION OF THE FORM IS ALL I DESIRE. RETURN FOR ANOTHER HELMET, AND REMOVE THESE DISGUSTING INSECTS FROM MY HALLS.\"";
@@ -50,8 +50,8 @@ public AudioClip machineSound;
 				}
 				else
 				{
-				PilgrimeSwitcher pilgrimeSwitcher1 = (PilgrimeSwitcher) pilgrimeSwitcher.GetComponent(typeof (PilgrimeSwitcher));
-				pilgrimeSwitcher1.pilgrimeTurnedCyborgState = true;
+				PilgrimeSwitcher pilgrimeSwitcherScript = (PilgrimeSwitcher) pilgrimeSwitcher.GetComponent(typeof (PilgrimeSwitcher));
+				pilgrimeSwitcherScript.pilgrimeTurnedCyborgState = true;
 				manager.audio.PlayOneShot(machineSound);
 				PlayerStates.hasPorpHelmet = "False";
 				PlayerStates.pilgrimesToConvert = PlayerStates.pilgrimesToConvert - 1;
