@@ -12,7 +12,7 @@ public partial class AnimationSpeed : MonoBehaviour {
 	}
 	
 	public virtual void Update() {
-		animation[((UnityEngine.Object) animation.clip).name].speed = myNewAnimSpeed;
+		animation[animation.clip.name].speed = myNewAnimSpeed;
 	}
 	public virtual void Main() {
 	}

@@ -15,19 +15,13 @@ public partial class FaceCamera : MonoBehaviour {
 			
 		transform.LookAt(myObjLook.transform);
 		
-		int tempNum1;
-		Quaternion tempVec1;
-		tempNum1 = 0;
-		tempVec1 = transform.rotation;
-		tempVec1.x = tempNum1;
-		transform.rotation = tempVec1;
+		Quaternion rotation = transform.rotation;
+		rotation.x = 0;
+		transform.rotation = rotation;
 		
-		int tempNum2;
-		Quaternion tempVec2;
-		tempNum2 = 0;
-		tempVec2 = transform.rotation;
-		tempVec2.z = tempNum2;
-		transform.rotation = tempVec2;
+		rotation = transform.rotation;
+		rotation.z = 0;
+		transform.rotation = rotation;
 	}
 	public virtual void Main() {
 	}

@@ -40,55 +40,37 @@ public partial class HSMScript : MonoBehaviour {
 		if (dist1 <= dist2 && dist1 <= dist3 && myGirl1 != null) {
 			transform.LookAt(myGirl1.transform);
 			
-			int tempNum1;
-			Quaternion tempVec1;
-			tempNum1 = 0;
-			tempVec1 = transform.rotation;
-			tempVec1.x = tempNum1;
-			transform.rotation = tempVec1;
+			Quaternion rotation = transform.rotation;
+			rotation.x = 0;
+			transform.rotation = rotation;
 			
-			int tempNum2;
-			Quaternion tempVec2;
-			tempNum2 = 0;
-			tempVec2 = transform.rotation;
-			tempVec2.z = tempNum2;
-			transform.rotation = tempVec2;
+			rotation = transform.rotation;
+			rotation.z = 0;
+			transform.rotation = rotation;
 		}
 		
 		if (dist2 < dist1 && dist2 <= dist3 && myGirl2 != null) {
 			transform.LookAt(myGirl2.transform);
 			
-			int tempNum3;
-			Quaternion tempVec3;
-			tempNum3 = 0;
-			tempVec3 = transform.rotation;
-			tempVec3.x = tempNum3;
-			transform.rotation = tempVec3;
+			Quaternion rotation = transform.rotation;
+			rotation.x = 0;
+			transform.rotation = rotation;
 			
-			int tempNum4;
-			Quaternion tempVec4;
-			tempNum4 = 0;
-			tempVec4 = transform.rotation;
-			tempVec4.z = tempNum4;
-			transform.rotation = tempVec4;
+			rotation = transform.rotation;
+			rotation.z = 0;
+			transform.rotation = rotation;
 		}
 		
 		if (dist3 < dist2 && dist3 < dist1 && myGirl3 != null) {
 			transform.LookAt(myGirl3.transform);
 			
-			int tempNum5;
-			Quaternion tempVec5;
-			tempNum5 = 0;
-			tempVec5 = transform.rotation;
-			tempVec5.x = tempNum5;
-			transform.rotation = tempVec5;
+			Quaternion rotation = transform.rotation;
+			rotation.x = 0;
+			transform.rotation = rotation;
 			
-			int tempNum6;
-			Quaternion tempVec6;
-			tempNum6 = 0;
-			tempVec6 = transform.rotation;
-			tempVec6.z = tempNum6;
-			transform.rotation = tempVec6;
+			rotation = transform.rotation;
+			rotation.z = 0;
+			transform.rotation = rotation;
 		}
 		
 		if (myGirl1 == null && myGirl2 == null && myGirl3 == null) {

@@ -17,7 +17,7 @@ public partial class SmoothFollowEdit : MonoBehaviour {
 	}
 	
 	public virtual void LateUpdate() {
-		if (!(bool) target)
+		if (!target)
 			return;
 		
 		float wantedRotationAngle = target.eulerAngles.y;
@@ -38,12 +38,9 @@ public partial class SmoothFollowEdit : MonoBehaviour {
 		transform.position = target.position;
 		transform.position -= currentRotation * Vector3.forward * distance;
 		
-		float tempNum;
-		Vector3 tempVec;
-		tempNum = currentHeight;
-		tempVec = transform.position;
-		tempVec.y = tempNum;
-		transform.position = tempVec;
+		Vector3 position = transform.position;
+		position.y = currentHeight;
+		transform.position = position;
 		
 		transform.LookAt(target);
 	}
