@@ -69,7 +69,7 @@ public class CuriosityShop : MonoBehaviour
 				PlayerPrefs.SetString("boughtCWallet", "true");
 				audio.PlayOneShot(acceptSound);
 				TextBox.dialogue = "> (CURIOSITY SHOP GUY) SAYS: \"AH! A NEW WALLET WILL ALLOW YOU TO CARRY ANOTHER 100 [GOLD]! THESE ARE VERY RARE- ENJOY IT!\"\n";
-				ActionBox.dialogue = "> YOU GOT ANOTHER WALLET! YOU CAN NOW CARRY UP TO " + (100 * PlayerStates.wallet) + " [GOLD]! BETTER GET COLLECTING!";
+				ActionBox.dialogue = "> YOU GOT ANOTHER WALLET! YOU CAN NOW CARRY UP TO " + PlayerStates.maxGold + " [GOLD]! BETTER GET COLLECTING!";
 				PlayerPrefs.SetInt("Wallets", PlayerStates.wallet);
 				PlayerPrefs.SetInt("Bones", PlayerStates.bones);
 				selectionMenu.guiTexture.texture = null;

@@ -63,7 +63,7 @@ public class MDMachine : MonoBehaviour {
 			PlayerStates.mdPoints -= 200;
 			//play the accept sound
 			manager.audio.PlayOneShot(acceptSound);
-			ActionBox.dialogue = "> YOU GOT ANOTHER WALLET! YOU CAN NOW CARRY UP TO " + 100 * PlayerStates.wallet + " [GOLD]! BETTER GET COLLECTING!";
+			ActionBox.dialogue = "> YOU GOT ANOTHER WALLET! YOU CAN NOW CARRY UP TO " + PlayerStates.maxGold + " [GOLD]! BETTER GET COLLECTING!";
 			//prepare the text against the dialogue box
 			TextBox.dialogue = "> (MD-MACHINE) SAYS: \"YOU HAVE TRADED 200 MD POINTS FOR A NEW [WALLET]. THIS ALLOWS YOU TO CARRY ANOTHER 100 [GOLD]! YOU HAVE " + PlayerStates.mdPoints + " MD POINTS LEFT! KEEP SAVING UP AND COME BACK SOON!\"";
 			selectionMenu.guiTexture.texture = null;
@@ -155,7 +155,7 @@ public class MDMachine : MonoBehaviour {
 			//add a piss upgrade to the player's inventory
 			PlayerStates.pissUpgrades++;
 			manager.audio.PlayOneShot(acceptSound);
-			ActionBox.dialogue = "> YOU GOT A [WALLET] AND [PISS UPGRADE]! YOU CAN NOW CARRY UP TO " + 100 * PlayerStates.wallet + " [GOLD] AND " + PlayerStates.pissUpgrades * 100 + " [PISS]! BETTER GET COLLECTING!";
+			ActionBox.dialogue = "> YOU GOT A [WALLET] AND [PISS UPGRADE]! YOU CAN NOW CARRY UP TO " + PlayerStates.maxGold + " [GOLD] AND " + PlayerStates.maxPiss + " [PISS]! BETTER GET COLLECTING!";
 			//prepare the text against the dialogue box
 			TextBox.dialogue = "> (MD-MACHINE) SAYS: \"BEEP BOOP BEEP BOP. DOES NOT COMPUTE. [WALLET]- [PISS UPGRADE]! TAKE THEM NOW.\"";
 			selectionMenu.guiTexture.texture = null;

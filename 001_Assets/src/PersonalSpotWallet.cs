@@ -30,7 +30,7 @@ PlayerStates.wallet = PlayerStates.wallet + 1;
 PlayerPrefs.SetInt("Wallets", PlayerStates.wallet);
 PlayerPrefs.SetString("GotPSpotWallet", "True");
 TextBox.dialogue = "> (YOU) SAYS: \"WOW! A WALLET! WHAT A PLEASANT SURPRISE!\"";
-ActionBox.dialogue = "> YOU GOT ANOTHER WALLET! YOU CAN NOW CARRY UP TO " + (100 * PlayerStates.wallet) + " [GOLD]! BETTER GET COLLECTING!";
+ActionBox.dialogue = "> YOU GOT ANOTHER WALLET! YOU CAN NOW CARRY UP TO " + PlayerStates.maxGold + " [GOLD]! BETTER GET COLLECTING!";
 Destroy (wallet);
 }
 }
