@@ -24,7 +24,6 @@ static class Program
 		Engine.Press("z");
 		Step("z skips the intro", 0.5f);
 
-		GameObject player = GameObject.Find("First Person Controller(Clone)");
 		Click("Gold Bars");
 		Click("Mart Donald's");
 		Press("1");

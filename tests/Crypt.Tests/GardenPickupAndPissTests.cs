@@ -55,7 +55,7 @@ public class GardenPickupAndPissTests
 	}
 
 	[Fact]
-	public void C10_Gardening_PlantsRefusesWithoutSeed_GrowsOverDays_HarvestFreesThePlot()
+	public void Gardening_PlantsRefusesWithoutSeed_GrowsOverDays_HarvestFreesThePlot()
 	{
 		Game.Play("Garden", Garden);
 		Assert.False(apple.activeSelf || meat.activeSelf || hedron.activeSelf || bread.activeSelf || corpse.activeSelf || bart.activeSelf);
@@ -142,7 +142,7 @@ public class GardenPickupAndPissTests
 	}
 
 	[Fact]
-	public void C11_Pickups_GiveTheirThings_AreRememberedByLevelAndPosition_SpawnPointsRespawn()
+	public void Pickups_GiveTheirThings_AreRememberedByLevelAndPosition_SpawnPointsRespawn()
 	{
 		GameObject bug = null, relic = null, tear = null, upgrade = null, skull = null, chest = null, temple = null, gate = null;
 		Game.Play("Crypt Plains", () =>
@@ -210,7 +210,7 @@ public class GardenPickupAndPissTests
 	}
 
 	[Fact]
-	public void C12_Piss_ShootsWhileThereIsAny_FillsHoles_ShrinksTheManiac_MovesThePissDoor()
+	public void Piss_ShootsWhileThereIsAny_FillsHoles_ShrinksTheManiac_MovesThePissDoor()
 	{
 		Game.Play("Crypt");
 		var gun = Game.player.transform.Find("Main Camera").gameObject.AddComponent<GunShoot>();

@@ -5,7 +5,7 @@ using Xunit;
 public class MenuAndShopTests
 {
 	[Fact]
-	public void C1_Menu_QuitButtonAndEscQuit_NewGameLoadsTheIntro()
+	public void Menu_QuitButtonAndEscQuit_NewGameLoadsTheIntro()
 	{
 		Game.Reset();
 		Engine.Level("Menu", Host.Menu);
@@ -25,7 +25,7 @@ public class MenuAndShopTests
 	}
 
 	[Fact]
-	public void C2_Continue_SavesWhilePlaying_AndTheMenuButtonRestoresTheGame()
+	public void Continue_SavesWhilePlaying_AndTheMenuButtonRestoresTheGame()
 	{
 		Game.Play("Tunnels");
 		PlayerPrefs.SetInt("GamePlayed", 1);
@@ -50,7 +50,7 @@ public class MenuAndShopTests
 	}
 
 	[Fact]
-	public void C3_Intro_TimedLinesRevealTheStory_ZStartsTheGameInTheHouse()
+	public void Intro_TimedLinesRevealTheStory_ZStartsTheGameInTheHouse()
 	{
 		Game.Reset();
 		Engine.Level("Intro", Host.Intro);
@@ -72,7 +72,7 @@ public class MenuAndShopTests
 	}
 
 	[Fact]
-	public void C4_Hud_ShowsBoxesResourcesRoomAndPiss_RobotStatusInTheFinalShowdown()
+	public void Hud_ShowsBoxesResourcesRoomAndPiss_RobotStatusInTheFinalShowdown()
 	{
 		Game.Play("House");
 		TextBox.dialogue = "> HELLO";
@@ -94,7 +94,7 @@ public class MenuAndShopTests
 	}
 
 	[Fact]
-	public void C5_View_CrosshairFadeCursorScreenshotsBillboardsAndConveyor()
+	public void View_CrosshairFadeCursorScreenshotsBillboardsAndConveyor()
 	{
 		Game.Play("Crypt");
 		GameObject view = Game.player.transform.Find("Main Camera").gameObject;
@@ -149,7 +149,7 @@ public class MenuAndShopTests
 	}
 
 	[Fact]
-	public void C6_MartDonalds_BuysBurgsAndSodaForGold_RefusesWhenShort_GivesControlBack()
+	public void MartDonalds_BuysBurgsAndSodaForGold_RefusesWhenShort_GivesControlBack()
 	{
 		Game.Play("House", Host.House);
 		GameObject mart = GameObject.Find("Mart Donald's");
@@ -181,7 +181,7 @@ public class MenuAndShopTests
 	}
 
 	[Fact]
-	public void C7_MdMachine_TradesPointsOnce_RefusesWhenShort_CyborgHacksIt()
+	public void MdMachine_TradesPointsOnce_RefusesWhenShort_CyborgHacksIt()
 	{
 		Game.Play("Tunnels");
 		GameObject text = Host.SelectionMenu("mdPointsMenu", "mdPointsText", typeof(MDMachineText)).transform.Find("mdPointsText").gameObject;
@@ -228,7 +228,7 @@ public class MenuAndShopTests
 	}
 
 	[Fact]
-	public void C8_CuriosityShop_SellsEachItemOnce_EmptiesTheShelf_RemembersPurchases()
+	public void CuriosityShop_SellsEachItemOnce_EmptiesTheShelf_RemembersPurchases()
 	{
 		Game.Play("Crypt Plains");
 		GameObject text = Host.SelectionMenu("curiosityShopMenu", "curiosityShopText", typeof(CuriosityShopSelectionMenu)).transform.Find("curiosityShopText").gameObject;
@@ -273,7 +273,7 @@ public class MenuAndShopTests
 	}
 
 	[Fact]
-	public void C9_FarmersMarket_BuysFiveOfAKind_RefusesTooFew_Exits()
+	public void FarmersMarket_BuysFiveOfAKind_RefusesTooFew_Exits()
 	{
 		Game.Play("Crypt Plains");
 		GameObject text = Host.SelectionMenu("farmerMarketMenu", "farmerMarketText", typeof(FarmerMarketMenu)).transform.Find("farmerMarketText").gameObject;

@@ -11,7 +11,7 @@ public class QuestsAndEndingsTests
 	}
 
 	[Fact]
-	public void C16_Elizabeth_RitualOfferingsOnceADay_FortunesAndGiftsEndTheDay()
+	public void Elizabeth_RitualOfferingsOnceADay_FortunesAndGiftsEndTheDay()
 	{
 		GameObject text = null, tape = null, relic = null;
 		ElizabethRitualBowl bowl = null;
@@ -84,7 +84,7 @@ public class QuestsAndEndingsTests
 	}
 
 	[Fact]
-	public void C17_TapeQuest_TheMurdererSignsIt_RobLeyakTradesItForGoldAndHisKey()
+	public void TapeQuest_TheMurdererSignsIt_RobLeyakTradesItForGoldAndHisKey()
 	{
 		Game.Play("Crypt");
 		Schedule.day = 3;
@@ -123,7 +123,7 @@ public class QuestsAndEndingsTests
 	}
 
 	[Fact]
-	public void C18_CyborgQuest_HelmetsConvertPilgrimes_TheBorgHeadMakesACyborg()
+	public void CyborgQuest_HelmetsConvertPilgrimes_TheBorgHeadMakesACyborg()
 	{
 		Game.Play("Tunnels");
 		var helmet = Game.Add<TakePorpHelmet>("P.O.R.P. Helmet");
@@ -169,7 +169,7 @@ public class QuestsAndEndingsTests
 	}
 
 	[Fact]
-	public void C19_EndOfTheWorld_ThreeTearsWakeTheOldGod_TheMoonCrashLeadsToTheBadEnd()
+	public void EndOfTheWorld_ThreeTearsWakeTheOldGod_TheMoonCrashLeadsToTheBadEnd()
 	{
 		Game.Play("Hellzone");
 		var play = Game.Add<HellzoneEndWorldPlay>("Crystal Stand");
@@ -215,7 +215,7 @@ public class QuestsAndEndingsTests
 	}
 
 	[Fact]
-	public void C20_FinalShowdown_TheGoddessTakesYouThere_TheScriptedBattleEndsInTheEpilogue()
+	public void FinalShowdown_TheGoddessTakesYouThere_TheScriptedBattleEndsInTheEpilogue()
 	{
 		GameObject end = null;
 		Game.Play("Crypt");
@@ -316,7 +316,7 @@ public class QuestsAndEndingsTests
 	}
 
 	[Fact]
-	public void C21_Endings_TheFinalDoorLeadsToTheGoodEnd_ZClearsTheSaveAndReturnsToTheMenu()
+	public void Endings_TheFinalDoorLeadsToTheGoodEnd_ZClearsTheSaveAndReturnsToTheMenu()
 	{
 		Game.Play("Epilogue");
 		foreach (string ending in new[] { "GoodEnd", "BadEnd" })
@@ -354,7 +354,7 @@ public class QuestsAndEndingsTests
 	}
 
 	[Fact]
-	public void C22_WaitingRoom_TheWaitOpensTheHellDoor_TheResetButtonRestartsIt()
+	public void WaitingRoom_TheWaitOpensTheHellDoor_TheResetButtonRestartsIt()
 	{
 		Game.Play("Job Sim");
 		var room = Game.Add<WaitingRoom>("Waiting Room", 9, 9);

@@ -35,7 +35,7 @@ public class TalkDoorsAndWorldTests
 	}
 
 	[Fact]
-	public void C13_Talk_LinesHatTipsGlitchErrorsAndTheOtherTalkers()
+	public void Talk_LinesHatTipsGlitchErrorsAndTheOtherTalkers()
 	{
 		Game.Play("Crypt");
 		string[] said = TalkUntilCorrupt<Dialogue>(d => d.dialogue = Line);
@@ -115,7 +115,7 @@ public class TalkDoorsAndWorldTests
 	}
 
 	[Fact]
-	public void C14_DoorsAndDays_DoorsMoveThePlayer_BedStartsADay_LockedAndGlitchDoorsBeamsAndFalls()
+	public void DoorsAndDays_DoorsMoveThePlayer_BedStartsADay_LockedAndGlitchDoorsBeamsAndFalls()
 	{
 		Game.Play("House");
 		var door = Game.Add<Door>("Front Door");
@@ -217,7 +217,7 @@ public class TalkDoorsAndWorldTests
 	}
 
 	[Fact]
-	public void C15_WorldState_ByDayAndFlags_AndTheStarvationWarning()
+	public void WorldState_ByDayAndFlags_AndTheStarvationWarning()
 	{
 		GameObject phase = null, elizabeth = null, summoned = null, bowl = null, hsm = null, cowboy = null, truck = null, entrance = null, deactivated = null, skeletal = null, cyborg = null;
 		GameObject[] grates = null;

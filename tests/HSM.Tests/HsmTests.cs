@@ -31,7 +31,7 @@ public class HsmTests
 	static float Heading(Vector3 from, Vector3 to) { return Quaternion.LookRotation(new Vector3(to.x - from.x, 0, to.z - from.z)).eulerAngles.y; }
 
 	[Fact]
-	public void H1_Intro_ClicksPageTheLines_ThenEveryoneSwitchesOn_ThenTheMurderersLines()
+	public void Intro_ClicksPageTheLines_ThenEveryoneSwitchesOn_ThenTheMurderersLines()
 	{
 		Start();
 		Click(7.2f);
@@ -78,7 +78,7 @@ public class HsmTests
 	}
 
 	[Fact]
-	public void H2_Girls_WalkTurnAndStand_TheCameraFollows_BillboardsFaceTheMainCamera()
+	public void Girls_WalkTurnAndStand_TheCameraFollows_BillboardsFaceTheMainCamera()
 	{
 		Start();
 		Chase();
@@ -117,7 +117,7 @@ public class HsmTests
 	}
 
 	[Fact]
-	public void H3_Murderer_ChasesTheNearestLivingGirl_KillsOnTouch_ClosingSceneAfterTheLast()
+	public void Murderer_ChasesTheNearestLivingGirl_KillsOnTouch_ClosingSceneAfterTheLast()
 	{
 		Start();
 		Chase();
@@ -165,7 +165,7 @@ public class HsmTests
 	}
 
 	[Fact]
-	public void H4_TextBoxes_ATriggerShowsItsTextInTheTouchingGirlsBox_AClickHidesThemAll()
+	public void TextBoxes_ATriggerShowsItsTextInTheTouchingGirlsBox_AClickHidesThemAll()
 	{
 		Start();
 		GUIText[] texts = Enumerable.Range(0, 3).Select(i => Scene.Add<GUIText>("Girl box text", false)).ToArray();
@@ -190,7 +190,7 @@ public class HsmTests
 	}
 
 	[Fact]
-	public void H5_Closing_TextAfterHalfASecond_ClicksPageIt_TheLastClickQuits()
+	public void Closing_TextAfterHalfASecond_ClicksPageIt_TheLastClickQuits()
 	{
 		Start("ClosingScene");
 		Click(0.3f);
