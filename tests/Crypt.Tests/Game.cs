@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -20,15 +21,20 @@ static class Game
 		Host.Prefabs();
 	}
 
-	// The game's static fields as they were before any test ran.
+	// The game's static fields as they were before any test ran: taken when the test assembly loads,
+	// as a test may set one (such as the day) before its first Reset.
 	static Dictionary<FieldInfo, object> initial;
+
+	[ModuleInitializer]
+	internal static void SaveStatics()
+	{
+		initial = typeof(PlayerStates).Assembly.GetTypes().Append(typeof(CharacterMotor)).Where(t => !t.IsGenericTypeDefinition)
+			.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+	}
 
 	public static void ResetStatics()
 	{
-		if (initial == null)
-			initial = typeof(PlayerStates).Assembly.GetTypes().Append(typeof(CharacterMotor)).Where(t => !t.IsGenericTypeDefinition)
-				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-				.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
 		foreach (KeyValuePair<FieldInfo, object> field in initial) field.Key.SetValue(null, field.Value);
 	}
 
