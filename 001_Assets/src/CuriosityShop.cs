@@ -17,6 +17,7 @@ public class CuriosityShop : MonoBehaviour
 	
 	// Load purchases
 	void  Start (){
+		hasCBug = hasCPendant = hasCWallet = false;
 		if (PlayerPrefs.GetString("boughtCBug", "false") == "true"){
 			hasCBug = true;
 		}

@@ -10,8 +10,6 @@ public class CuriosityShopSelectionMenu : MonoBehaviour
 
 	// Update is called once per frame
 	void  Update (){
-		// Selection Text
-		selectionText = selection1 + selection2 + selection3;
 		// Option Selections
 		if (CuriosityShop.hasCBug == false){
 			selection1 = "(1) [GOLD BUG]\nFOR: 10 (GOLD)\n";
@@ -31,6 +29,8 @@ public class CuriosityShopSelectionMenu : MonoBehaviour
 		else if (CuriosityShop.hasCPendant == true){
 			selection3 = null;
 		}
+		// Selection Text
+		selectionText = selection1 + selection2 + selection3;
 		guiText.text = "BUY SOMETHIN', WILL YA?:\n" + selectionText + "(4) EXIT";
 		
 	}

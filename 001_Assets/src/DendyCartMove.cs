@@ -16,14 +16,14 @@ public class DendyCartMove : MonoBehaviour
 			if (this.gameObject.transform.position.y < 32){
 				target = GameObject.Find("CartEnd1").transform;
 				rotation = this.gameObject.transform.rotation;
-				rotation.y = -135;
+				rotation = Quaternion.Euler(rotation.eulerAngles.x, -135, rotation.eulerAngles.z);
 				this.gameObject.transform.rotation = rotation;
 
 			}
 			else if (this.gameObject.transform.position.y > 32){
 				target = GameObject.Find("CartEnd1Low").transform;
 				rotation = this.gameObject.transform.rotation;
-				rotation.y = -135;
+				rotation = Quaternion.Euler(rotation.eulerAngles.x, -135, rotation.eulerAngles.z);
 				this.gameObject.transform.rotation = rotation;
 
 			}
@@ -34,14 +34,14 @@ public class DendyCartMove : MonoBehaviour
 			if (this.gameObject.transform.position.y < 32){
 				target = GameObject.Find("CartEnd2").transform;
 				rotation = this.gameObject.transform.rotation;
-				rotation.y = 135;
+				rotation = Quaternion.Euler(rotation.eulerAngles.x, 135, rotation.eulerAngles.z);
 				this.gameObject.transform.rotation = rotation;
 
 			}
 			else if (this.gameObject.transform.position.y > 32){
 				target = GameObject.Find("CartEnd2Low").transform;
 				rotation = this.gameObject.transform.rotation;
-				rotation.y = 135;
+				rotation = Quaternion.Euler(rotation.eulerAngles.x, 135, rotation.eulerAngles.z);
 				this.gameObject.transform.rotation = rotation;
 
 			}

@@ -10,7 +10,6 @@ public class ElizabethRitualText : MonoBehaviour {
 
 	 void Update ()
 	 {
-	 	selectionText = selection1 + selection2 + selection3;
 
 		if ((PlayerStates.hasTape == "False") && (PlayerStates.hasLeyakKey == "False"))
 		selection2 = "(2) [TAPE RITUAL]\nFOR: 5 (BONES)\n";
@@ -22,6 +21,7 @@ public class ElizabethRitualText : MonoBehaviour {
 		else if (PlayerPrefs.GetString("HasElizabethRelic") == "True")
 		selection3 = null;
 		
+	 	selectionText = selection1 + selection2 + selection3;
 	 	guiText.text = "WHAT IS YOUR DESIRE?:\n" + selectionText + "(4) EXIT"; 
 	 }		
 }

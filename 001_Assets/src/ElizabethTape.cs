@@ -17,7 +17,7 @@ public class ElizabethTape : MonoBehaviour {
 	IEnumerator OnMouseDown ()
 	{
 		var distance = Vector3.Distance(gameObject.transform.position, player.transform.position);
-		if (distance > 6) { yield break; }
+		if (distance > 6 || PlayerStates.hasTape == "True") { yield break; }
 		manager.audio.PlayOneShot(useClip);
 		PlayerStates.hasTape = "True";
 		ActionBox.dialogue = "> YOU HAVE OBTAINED A VERY VALUABLE VHS! SOMEONE MAY BE LOOKING FOR THIS RARE ITEM... MAYBE TRY GETTING IT SIGNED, TOO?";

@@ -39,7 +39,7 @@ public class LeyakDoor
 				player.transform.rotation = UnityEngine.Quaternion.Euler(0, 0, 0);
 				UnityEngine.Application.LoadLevel("0x0000666F");
 			}
-		} else {
+		} else if (playerDistance <= 6) {
 			audio.pitch = 1.25f;
 			audio.PlayOneShot(dialogueSound);
 			TextBox.dialogue = "> (YOU) SAYS: \"IT'S LOCKED! A NOTE LODGED IN THE DOOR SAYS: 'ROB LEYAK'S SPOT - BUG OFF!'... HOW UNPLEASANT.\"";

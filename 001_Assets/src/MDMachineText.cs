@@ -21,7 +21,6 @@ public class MDMachineText : MonoBehaviour {
 	// This is the chunk that handles the current prices for the store. Check them out!
 	
 	public virtual void  Update (){
-		selectionText = selection1 + selection2 + selection3 + selection4;
 		if(PlayerPrefs.GetString("MDWalletObtained", "False") == "False")
 		selection2 = "(2) [EXTRA WALLET]\nFOR: (200 MDP)\n";
 		else if(PlayerPrefs.GetString("MDWalletObtained", "False") == "True")
@@ -34,6 +33,7 @@ public class MDMachineText : MonoBehaviour {
 		selection4 = "(4) PERSONAL SPOT\nFOR: (500 MDP)\n";
 		else if(PlayerPrefs.GetString("PersonalCavernsObtained", "False") == "True")
 		selection4 = "";
+		selectionText = selection1 + selection2 + selection3 + selection4;
 		//NEW END STORY ITEMS: USES PLAYERPREFS
 		//IF CYBORG ASSIMILATION STEP 3
 		if(PlayerStates.isCyborg == "True" && PlayerPrefs.GetString("MDMachineHacked", "False") == "False")

@@ -26,6 +26,7 @@ animationPlayed = true;
 else if (PlayerStates.tearOfGodCount == 3 && animation.isPlaying == false && animationPlayed == true)
 {
 StartCoroutine(Ascend());
+enabled = false;
 }
 }
 

@@ -17,7 +17,7 @@ private AudioClip doorClip;
 	
 public void Start()
 {
-if(PlayerPrefs.GetString("PissDoorMoved", "False") == "True") doorCanBeEntered = true;
+doorCanBeEntered = PlayerPrefs.GetString("PissDoorMoved", "False") == "True";
 transform.position = PlayerPrefsX.GetVector3("PissDoorPosition", transform.position);
 doorClip = (AudioClip) Resources.Load("opendoor");
 }

@@ -35,7 +35,7 @@ public class PissManiacShrink : MonoBehaviour
         {
             if(canTalk)
             {
-                audio.PlayOneShot(pissClip);
+                GameObject.Find("Manager(Clone)").audio.PlayOneShot(pissClip);
                 dialogue = "> (LARGE PILGRIME) SAYS: \"IT'S ALL OVER! YOU HAVE LEARNED MY SECRET! I AM NOTHING BUT A GOLDEN BUG! I SAY FAREWELL TO THEE...\"";
 				TextBox.dialogue = dialogue;
                 canTalk = false;

@@ -18,9 +18,9 @@ public class PlayClipAtInterval : MonoBehaviour
 
     public virtual void Update()
     {
-        if(playAtStartup && !playedAtStartup)
+        if(!playedAtStartup)
         {
-            audio.PlayOneShot(clipToPlay);
+            if(playAtStartup) audio.PlayOneShot(clipToPlay);
             playedAtStartup = true;
             intervalTime = lowTime;
         }

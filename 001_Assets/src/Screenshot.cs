@@ -6,7 +6,7 @@ static public int imageNumber = 1;
 
 	void Update () {
 	
-		if( Input.GetKey("0") )
+		if( Input.GetKeyDown("0") )
 		{
 			Application.CaptureScreenshot("Screenshot" + imageNumber + ".png");
 			imageNumber++;

@@ -264,6 +264,7 @@ public class GardenPickupAndPissTests
 		Engine.Frame();
 		Assert.True(maniac.bug.activeSelf);
 		Assert.False(maniac);
+		Assert.Contains(Game.manager.audio.oneShots, clip => clip.name == "ow");
 		Assert.StartsWith("> (LARGE PILGRIME) SAYS: \"IT'S ALL OVER!", TextBox.dialogue);
 
 		Game.Hit(glitch, "Piss(Clone)", 1);
@@ -292,5 +293,10 @@ public class GardenPickupAndPissTests
 		Game.Click(door);
 		Engine.Run(1.05f);
 		Assert.Equal("Ancient Citadel", Application.loadedLevelName);
+		PlayerPrefs.DeleteAll();
+		var unmoved = Game.Add<PissDoor>("Piss Door", 0, 2);
+		unmoved.endPoint = Host.Make("PissDoorEndPoint", 0, 1, 5);
+		Engine.Frame();
+		Assert.Equal("Inspectable", unmoved.tag);
 	}
 }

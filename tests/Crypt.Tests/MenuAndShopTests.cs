@@ -139,6 +139,8 @@ public class MenuAndShopTests
 		Engine.Frame();
 		Engine.Release("0");
 		Engine.Frame();
+		Assert.Equal(2, Screenshot.imageNumber);
+		Game.Press("0");
 		Assert.Equal(3, Screenshot.imageNumber);
 		Assert.True(File.Exists("Screenshot2.png"));
 		File.Delete("Screenshot1.png");
@@ -193,7 +195,6 @@ public class MenuAndShopTests
 		PlayerStates.mdPoints = 350;
 		Game.Click(machine);
 		Engine.Frame();
-		Engine.Frame();
 		Assert.Contains("(2) [EXTRA WALLET]", text.guiText.text);
 		Assert.DoesNotContain("(H) HACK", text.guiText.text);
 		Game.Press("1");
@@ -203,7 +204,6 @@ public class MenuAndShopTests
 		Assert.Equal(2, PlayerStates.wallet);
 		Assert.Equal(50, PlayerStates.mdPoints);
 		Game.Click(machine);
-		Engine.Frame();
 		Engine.Frame();
 		Assert.DoesNotContain("(2) [EXTRA WALLET]", text.guiText.text);
 		Game.Press("3");
@@ -253,7 +253,6 @@ public class MenuAndShopTests
 		Assert.False(shelf.bug);
 		Game.Click(shop);
 		Engine.Frame();
-		Engine.Frame();
 		Assert.Equal("BUY SOMETHIN', WILL YA?:\n(2) [EXTRA WALLET]\nFOR: 5 (BONES)\n(3) [GODDESS RELIC]\nFOR: 150 (GOLD BARS)\n(4) EXIT", text.guiText.text);
 		Game.Press("2");
 		PlayerStates.gold = 160;
@@ -270,6 +269,10 @@ public class MenuAndShopTests
 		Game.Add<CuriosityShop>("Curiosity Shop Guy");
 		Engine.Frame();
 		Assert.True(CuriosityShop.hasCBug && CuriosityShop.hasCWallet && CuriosityShop.hasCPendant);
+		PlayerPrefs.DeleteAll();
+		Game.Add<CuriosityShop>("Curiosity Shop Guy");
+		Engine.Frame();
+		Assert.False(CuriosityShop.hasCBug || CuriosityShop.hasCWallet || CuriosityShop.hasCPendant);
 	}
 
 	[Fact]

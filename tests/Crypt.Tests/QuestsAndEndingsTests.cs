@@ -33,7 +33,6 @@ public class QuestsAndEndingsTests
 		Game.Reload();
 		Game.Click(bowl);
 		Engine.Frame();
-		Engine.Frame();
 		Assert.Equal("WHAT IS YOUR DESIRE?:\n(1) [FORTUNE TELL]\nFOR: 1 (SEEDS)\n(2) [TAPE RITUAL]\nFOR: 5 (BONES)\n(3) [GODDESS RELIC]\nFOR: 150 (GOLD BARS)\n(4) EXIT", text.guiText.text);
 		Game.Press("1");
 		Assert.Equal("> (ELIZABETH OF THE WOODS) SAYS: \"JUST SO YOU KNOW- 0 SEEDS IS NOT 1. REALLY.\"", TextBox.dialogue);
@@ -58,14 +57,15 @@ public class QuestsAndEndingsTests
 		PlayerStates.bones = 5;
 		Game.Click(bowl);
 		Engine.Frame();
-		Engine.Frame();
 		Assert.DoesNotContain("(3) [GODDESS RELIC]", text.guiText.text);
 		Game.Press("2");
 		Assert.True(tape.activeSelf);
 		Engine.Frame();
 		Game.Click(tape.transform);
 		Assert.Equal("True", PlayerStates.hasTape);
-		Engine.Run(1.05f);
+		Engine.Frame();
+		Game.Click(tape.transform);
+		Engine.Frame(1);
 		Assert.Equal(11, Schedule.day);
 
 		var fortune = Game.Add<ElizabethFortuneTeller>("Elizabeth Of The Woods");
@@ -117,6 +117,10 @@ public class QuestsAndEndingsTests
 		Assert.Equal(new[] { "False", "True" }, new[] { PlayerStates.hasTape, PlayerStates.hasLeyakKey });
 		Assert.Equal(100, PlayerStates.gold);
 		Assert.Equal("Interactive", door.tag);
+		door.transform.position = new Vector3(2, 1, 20);
+		Game.Click(door);
+		Assert.DoesNotContain("IT'S LOCKED", TextBox.dialogue);
+		door.transform.position = new Vector3(2, 1, 3);
 		Game.Click(door);
 		Engine.Run(1.05f);
 		Assert.Equal("Leyak House", Application.loadedLevelName);

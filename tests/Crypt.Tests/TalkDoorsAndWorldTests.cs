@@ -86,6 +86,10 @@ public class TalkDoorsAndWorldTests
 		radio.playAtStartup = true;
 		radio.lowTime = 2;
 		radio.endTime = 4;
+		var quietRadio = Game.Add<PlayClipAtInterval>("Quiet Radio", 20, 22);
+		quietRadio.gameObject.AddComponent<AudioSource>();
+		quietRadio.lowTime = 2;
+		quietRadio.endTime = 4;
 		Engine.Frame();
 		Game.Click(mewl);
 		Assert.Equal(mewl.dialogue, TextBox.dialogue);
@@ -100,8 +104,10 @@ public class TalkDoorsAndWorldTests
 		Game.Click(crate);
 		Assert.Equal(new Vector3(0, 0, 5), crate.rigidbody.velocity);
 		Assert.Single(radio.audio.oneShots);
+		Assert.Empty(quietRadio.audio.oneShots);
 		Engine.Run(2.05f);
 		Assert.Equal(2, radio.audio.oneShots.Count);
+		Assert.Single(quietRadio.audio.oneShots);
 	}
 
 	[Fact]
